@@ -14,12 +14,12 @@ public class BossAI : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Any trigger entry other than the player spawns a copy of BossAIObj at TransBoss, once per
-    /// entering collider.
+    /// The player entering the trigger spawns a copy of BossAIObj at TransBoss, once per entry;
+    /// nothing else brings it.
     /// </summary>
     void OnTriggerEnter2D(Collider2D other)
     {
-        if (other.tag == "Player")
+        if (other.tag != "Player")
         {
             return;
         }
