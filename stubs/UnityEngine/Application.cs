@@ -33,11 +33,7 @@ namespace UnityEngine
                 if (!behaviour.started && behaviour.gameObject.activeInHierarchy)
                 {
                     behaviour.started = true;
-                    if (!behaviour.awoken)
-                    {
-                        behaviour.awoken = true;
-                        behaviour.Call("Awake");
-                    }
+                    behaviour.Awaken();
                     behaviour.Call("Start");
                 }
             }

@@ -36,8 +36,7 @@ namespace UnityEngine
             {
                 if (behaviour.gameObject.activeInHierarchy)
                 {
-                    behaviour.awoken = true;
-                    behaviour.Call("Awake");
+                    behaviour.Awaken();
                 }
             }
             return copy;
@@ -258,6 +257,15 @@ namespace UnityEngine
                 {
                     invocation.target.Call(invocation.methodName);
                 }
+            }
+        }
+
+        internal void Awaken()
+        {
+            if (!awoken)
+            {
+                awoken = true;
+                Call("Awake");
             }
         }
 
