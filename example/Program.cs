@@ -163,7 +163,7 @@ public static class Program
         return Find<PlayerControler>();
     }
 
-    static void Frames(int count)
+    public static void Frames(int count)
     {
         for (int i = 0; i < count; i++)
         {
@@ -171,7 +171,7 @@ public static class Program
         }
     }
 
-    static void Hold(KeyCode key, int frames)
+    public static void Hold(KeyCode key, int frames)
     {
         Input.Press(key);
         Frames(frames);

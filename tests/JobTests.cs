@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
+using static Program;
 
 // One test a job of shared/JOBS.md, in its order
 public class JobTests : LevelTest

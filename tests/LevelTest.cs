@@ -1,6 +1,7 @@
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
+using static Program;
 
 // The stand-in's state is static: one test at a time
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -28,21 +29,6 @@ public abstract class LevelTest
         player = Object.FindObjectOfType<PlayerControler>().gameObject;
         enemy = Object.FindObjectOfType<enemyAutoHit>().gameObject;
         game = Object.FindObjectOfType<Gamecontroler>();
-    }
-
-    protected static void Frames(int count)
-    {
-        for (int i = 0; i < count; i++)
-        {
-            Application.RunFrame();
-        }
-    }
-
-    protected static void Hold(KeyCode key, int frames)
-    {
-        Input.Press(key);
-        Frames(frames);
-        Input.Release(key);
     }
 
     protected static void Touch(GameObject target, string message, GameObject other)

@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
+using static Program;
 
 // The rules that the jobs rest on
 public class RuleTests : LevelTest
