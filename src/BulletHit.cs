@@ -8,6 +8,7 @@ public class BulletHit : MonoBehaviour {
     private projectTileControler myPC;
     public GameObject bulletExplosion;
     public float damge;
+    private bool isHit;
 	// Use this for initialization
     void Awake()
     {
@@ -26,8 +27,9 @@ public class BulletHit : MonoBehaviour {
     void OnTriggerEnter2D(Collider2D other)
     {
         // Kiểm tra đối tượng va chạm là "Shootable" (tất cả object đã gán tag này)
-        if (other.gameObject.tag == "Shootable")
+        if (other.gameObject.tag == "Shootable" && !isHit)
         {
+            isHit = true;
             // Làm dừng vận tốc của đạn,
             myPC.removeForce();
 
@@ -48,13 +50,15 @@ public class BulletHit : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Same handling as on enter, so a bullet spawned already overlapping a target still hits it.
+    /// Same handling as on enter, so a bullet spawned already overlapping a target still hits it;
+    /// a bullet hits once.
     /// </summary>
     void OnTriggerStay2D(Collider2D other)
     {
         // Kiểm tra đối tượng va chạm là "Shootable" (tất cả object đã gán tag này)
-        if (other.gameObject.tag == "Shootable")
+        if (other.gameObject.tag == "Shootable" && !isHit)
         {
+            isHit = true;
             // Làm dừng vận tốc của đạn,
             myPC.removeForce();
 

@@ -53,9 +53,7 @@ public class enemyAutoHit : MonoBehaviour {
         // Nếu xác định vị trí nhân vật vượt phạt vị trí neo -> kích hoạt di chuyển lại vị trí neo
         if (Mathf.Abs(transform.position.x - ViTriNeo.position.x) > Range)
         {
-            // The MoveTowards step grows with Time.time, so late in a game the enemy snaps almost
-            // straight to the anchor.
-            transform.position = Vector3.MoveTowards(transform.position, ViTriNeo.position, 1 * Time.time);
+            transform.position = Vector3.MoveTowards(transform.position, ViTriNeo.position, 1 * Time.deltaTime);
         }
         else
         {
@@ -77,7 +75,7 @@ public class enemyAutoHit : MonoBehaviour {
     {
         if (Mathf.Abs(transform.position.x - ViTriNeo.position.x) > Range)
         {
-            transform.position = Vector3.MoveTowards(transform.position, ViTriNeo.position, 1 * Time.time);
+            transform.position = Vector3.MoveTowards(transform.position, ViTriNeo.position, 1 * Time.deltaTime);
         }
         else
         {
@@ -160,7 +158,7 @@ public class enemyAutoHit : MonoBehaviour {
         // Nếu vị trí nhân vật vượt ngoài so với vị trí neo -> cho chạy về vị trí neo
         if (Mathf.Abs(transform.position.x - ViTriNeo.position.x) > Range)
         {
-            transform.position = Vector3.MoveTowards(transform.position, ViTriNeo.position, 1 * Time.time);
+            transform.position = Vector3.MoveTowards(transform.position, ViTriNeo.position, 1 * Time.deltaTime);
         }
         else
         {

@@ -22,14 +22,14 @@ public class playerHealth : MonoBehaviour {
     public void addDamge(float damge)
     {
         // Nếu damage = 0 thì trả về k làm gì cả
-        if (damge == 0)
+        // A dead player takes no more hits
+        if (damge == 0 || currentHealth <= 0)
         {
             return;
         }
 
         // Make blood effect
         Instantiate(bloodEfect, transform.position, transform.rotation);
-        // Damage keeps applying after death, and each lethal hit adds another repeating invoke.
         currentHealth -= damge;
 
         

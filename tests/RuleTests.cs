@@ -81,16 +81,16 @@ public class RuleTests : LevelTest
     {
         enemyAutoHit auto = enemy.GetComponent<enemyAutoHit>();
         Touch(enemy, "OnTriggerEnter2D", player);
-        enemy.transform.position = new Vector3(auto.ViTriNeo.position.x - 5, auto.ViTriNeo.position.y, 0);
-        float speed = Velocity(auto).x;
-        Touch(enemy, "OnTriggerStay2D", player);
-        Assert.True(auto.ViTriNeo.position.x - enemy.transform.position.x < 5);
-        Assert.Equal(speed, Velocity(auto).x);
         Touch(enemy, "OnTriggerExit2D", GameObject.FindWithTag("ground"));
         Assert.Equal(0, Velocity(auto).x);
         Assert.False(auto.enemyAI.GetComponent<Animator>().GetBool("Run"));
         Frames(52);
         Assert.NotEqual(0, Velocity(auto).x);
+        enemy.transform.position = new Vector3(auto.ViTriNeo.position.x - 5, auto.ViTriNeo.position.y, 0);
+        float speed = Velocity(auto).x;
+        Touch(enemy, "OnTriggerStay2D", player);
+        Assert.Equal(5 - Time.deltaTime, auto.ViTriNeo.position.x - enemy.transform.position.x, 4);
+        Assert.Equal(speed, Velocity(auto).x);
     }
 
     [Fact]
