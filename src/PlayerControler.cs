@@ -155,7 +155,7 @@ public class PlayerControler : MonoBehaviour {
             if (facingRight)
             {
                 // Khởi tạo đối tượng đạn, vị trí bắn, xoay đạn của encode
-                Instantiate(bullet, gunTip.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(bullet, gunTip.position, Quaternion.identity);
             }
             // Ngược lại nếu quay về hướng trái
             else

@@ -127,7 +127,7 @@ public class enemyAutoHit : MonoBehaviour {
     void OnTriggerExit2D(Collider2D other)
     {
         // Fires for any collider leaving, not only the player, and stops the enemy dead.
-        AIbody.velocity = new Vector2(0, 0);
+        AIbody.velocity = Vector2.zero;
         AIAnim.SetBool("Run", false);
 
         // Kích hoạt chạy automaic

@@ -38,6 +38,6 @@ public class projectTileControler : MonoBehaviour {
     public void removeForce()
     {
         // Dừng đạn lại
-        myBody.velocity = new Vector2(0, 0);
+        myBody.velocity = Vector2.zero;
     }
 }
