@@ -12,7 +12,7 @@ public class BulletHit : MonoBehaviour {
 	// Use this for initialization
     void Awake()
     {
-        // Uses GetComponentInParent, so the projectileTileControler may sit on this object or any
+        // Uses GetComponentInParent, so the projectTileControler may sit on this object or any
         // ancestor.
         myPC = GetComponentInParent<projectTileControler>();
     }
